@@ -2,7 +2,7 @@ using System.Diagnostics;
 
 // One class, so that its tests never run in parallel: the updater ends every 河鱼浏览器 process.
 [System.Runtime.Versioning.SupportedOSPlatform("linux")]
-public class UpdaterTests
+public class UpdaterTests : IDisposable
 {
     const string Browser = "河鱼浏览器.exe";
     readonly string dir = Directory.CreateTempSubdirectory().FullName;
@@ -12,6 +12,8 @@ public class UpdaterTests
         foreach (var file in Directory.GetFiles(Programs.Folder("002_C12/src/___________C__1.2__")))
             File.Copy(file, In(Path.GetFileName(file)));
     }
+
+    public void Dispose() => Directory.Delete(dir, true);
 
     Process StartUpdater() => Programs.Mono("DorveRia.exe", dir);
 
