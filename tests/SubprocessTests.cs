@@ -2,7 +2,7 @@ public class SubprocessTests
 {
     static int Run(params string[] args)
     {
-        using var subprocess = Programs.Mono("DranoRia.exe", Programs.Folder("001_DranoRia/src/DranoRia"), args);
+        using var subprocess = Programs.Mono("DranoRia.exe", Programs.Folder("src/DranoRia"), args);
         subprocess.WaitForExit();
         return subprocess.ExitCode;
     }

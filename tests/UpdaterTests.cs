@@ -9,7 +9,7 @@ public class UpdaterTests : IDisposable
 
     public UpdaterTests()
     {
-        foreach (var file in Directory.GetFiles(Programs.Folder("002_C12/src/___________C__1.2__")))
+        foreach (var file in Directory.GetFiles(Programs.Folder("src/DorveRia")))
             File.Copy(file, In(Path.GetFileName(file)));
     }
 
